@@ -1531,10 +1531,11 @@ namespace tonecache
 			new Point(0, 6), new Point(0, 5), new Point(0, 4), new Point(0, 3), 
 			new Point(0, 2), new Point(0, 1)};
 
-			// AddLines joins consecutive points with straight segments. The region built from the
-			// path closes it from the last point back to (0, 0).
+			// AddLines joins consecutive points with straight segments. CloseFigure closes the
+			// path from the last point back to (0, 0); Mono's GDI+ excludes nothing for an open one.
 			System.Drawing.Drawing2D.GraphicsPath mPath = new System.Drawing.Drawing2D.GraphicsPath();
 			mPath.AddLines(mPoints);
+			mPath.CloseFigure();
 
 			// Make these points valid and cut the outle part off
 			Region R = new Region(mPath);
