@@ -455,6 +455,7 @@ namespace tonecache
 				CaptureDeviceGuid = devices[comboBox1.SelectedIndex].DriverGuid;
 			if (initYes)
 			{
+				InitDirectSound();
 				ScanAvailableInputFormats();
 				FillFormatListBox();
 			}
