@@ -237,7 +237,6 @@ namespace tonecache
 			// 
 			this.comboBox2.BackColor = System.Drawing.Color.Gainsboro;
 			this.comboBox2.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((System.Byte)(0)));
-			this.comboBox2.ItemHeight = 13;
 			this.comboBox2.Location = new System.Drawing.Point(103, 96);
 			this.comboBox2.Name = "comboBox2";
 			this.comboBox2.Size = new System.Drawing.Size(185, 21);
@@ -378,7 +377,9 @@ namespace tonecache
 		[STAThread]
 		static void Main() 
 		{
-			Application.Run(new Form1());
+			Form1 form = new Form1();
+			if (!form.IsDisposed)
+				Application.Run(form);
 		}
 		#endregion
 

@@ -16,12 +16,7 @@ namespace tonecache.Tests
 		public readonly byte[] SourceB = new byte[30011];
 		public readonly Form1 Form;
 
-		public Session() : this(null)
-		{
-		}
-
-		/// <param name="sources">DIRECTSOUND_CAPTURE_SOURCES; null names the two sources here</param>
-		public Session(string sources)
+		public Session()
 		{
 			Directory.CreateDirectory(Desktop);
 			new Random(1).NextBytes(SourceA);
@@ -30,14 +25,11 @@ namespace tonecache.Tests
 			File.WriteAllBytes(Path.Combine(Home, "a.raw"), SourceA);
 			File.WriteAllBytes(Path.Combine(Home, "b.raw"), SourceB);
 			Environment.SetEnvironmentVariable("USERPROFILE", Home);
-			Environment.SetEnvironmentVariable("DIRECTSOUND_CAPTURE_SOURCES", sources
-				?? Path.Combine(Home, "a.raw") + Path.PathSeparator + Path.Combine(Home, "b.raw"));
+			Environment.SetEnvironmentVariable("DIRECTSOUND_CAPTURE_SOURCES",
+				Path.Combine(Home, "a.raw") + Path.PathSeparator + Path.Combine(Home, "b.raw"));
 			Form = new Form1();
-			if (!Form.IsDisposed)
-			{
-				Form.Show();
-				UiThread.Pump(100);
-			}
+			Form.Show();
+			UiThread.Pump(100);
 		}
 
 		public string Desktop

@@ -1,5 +1,7 @@
+using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -41,11 +43,9 @@ namespace tonecache.Tests
 		{
 			UiThread.Run(delegate()
 			{
-				using (Session session = new Session(Path.Combine(Path.GetTempPath(), "no-such-source.raw")))
-				{
-					Assert.Null(session.Form.applicationDevice);
-					Assert.True(session.Form.IsDisposed);
-				}
+				// The program's start: Main returns without running a form the constructor closed.
+				Environment.SetEnvironmentVariable("DIRECTSOUND_CAPTURE_SOURCES", Path.Combine(Path.GetTempPath(), "no-such-source.raw"));
+				typeof(Form1).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 			});
 		}
 
