@@ -75,6 +75,7 @@ namespace tonecache
 		/// </summary>
 		public int NotifySize = 0;												// Size between each nortifolcation
 		private bool Capturing;													// Whether we're capturing
+		private object RecordLock = new object();								// Held while reading the buffer into the file or finishing the file
 		public WaveFormat InputFormat;											// Specified wave format used to create a capture buffer
 
 		private ArrayList formats = new ArrayList();							// List of available formats
@@ -138,8 +139,10 @@ namespace tonecache
 
 			// Setting the index raises comboBox1_SelectedIndexChanged, which stores the first
 			// device's GUID before InitDirectSound uses it. initYes is still false at this point,
-			// so no format scan runs yet.
-			comboBox1.SelectedIndex = 0;
+			// so no format scan runs yet. With no device listed there is no index to set, and
+			// InitDirectSound finds no device.
+			if (0 < comboBox1.Items.Count)
+				comboBox1.SelectedIndex = 0;
 
 			// init DirectSound
 			InitDirectSound();
@@ -587,6 +590,8 @@ namespace tonecache
 		/// </summary>
 		private void FillFormatListBox()
 		{
+			// A new list drops the previous device's formats, and binding it refreshes comboBox2
+			formats = new ArrayList();
 			// Given the supported input format => store into an array
 			FormatInfo FormatInfoInstance = new FormatInfo();
 			WaveFormat InputFormatInfo  = new WaveFormat();
@@ -749,14 +754,18 @@ namespace tonecache
 				// Check the notification event => if not signalled => continue waiting
 				NotificationEvent.WaitOne(-1, true);
 
-				// Record it
-				RecordCapturedData();
+				// Record it, unless recording has stopped and the file is finished
+				lock (RecordLock)
+				{
+					if (null != Writer)
+						RecordCapturedData();
+				}
 			}
 		}
 
 		/// <summary>
 		/// Runs on the notify thread after each notification, and once more on the UI thread when
-		/// recording stops. It reads from NextCaptureOffset up to the buffer's read position, which
+		/// recording stops, each time holding RecordLock. It reads from NextCaptureOffset up to the buffer's read position, which
 		/// is the part DirectSound has finished filling. It writes only whole NotifySize segments;
 		/// anything past the last whole segment stays in the buffer for the next call. It requires
 		/// applicationBuffer, Writer and a non-zero NotifySize.
@@ -830,31 +839,35 @@ namespace tonecache
 				// Stop the recording
 				applicationBuffer.Stop();
 
-				//Record the additional data
-				RecordCapturedData();
-				
-				/* Rewrite the chunk size and samples count
-				 * RIFF: +36 , 4 = 36 
-				 * data chunk size:  SampleCount
-				 */
-				Writer.Seek(4, SeekOrigin.Begin);
-				// Offset 4 holds the RIFF chunk size: the whole file minus the 8-byte "RIFF" id
-				// and size field. That is the 44-byte header minus 8 = 36, plus the data bytes.
-				// One second of 44100 Hz 16-bit stereo is 176400 data bytes, giving 176436.
-				Writer.Write(SampleCount + 36);
-				// Offset 40 is the data chunk's size field, right after the "data" id at 36. Audio
-				// bytes start at 44. Both offsets hold only while CreateRIFF writes exactly the
-				// field sizes it does now.
-				Writer.Seek(40, SeekOrigin.Begin);
-				Writer.Write(SampleCount);
+				// The notify thread waits until the file is finished
+				lock (RecordLock)
+				{
+					//Record the additional data
+					RecordCapturedData();
+					
+					/* Rewrite the chunk size and samples count
+					 * RIFF: +36 , 4 = 36 
+					 * data chunk size:  SampleCount
+					 */
+					Writer.Seek(4, SeekOrigin.Begin);
+					// Offset 4 holds the RIFF chunk size: the whole file minus the 8-byte "RIFF" id
+					// and size field. That is the 44-byte header minus 8 = 36, plus the data bytes.
+					// One second of 44100 Hz 16-bit stereo is 176400 data bytes, giving 176436.
+					Writer.Write(SampleCount + 36);
+					// Offset 40 is the data chunk's size field, right after the "data" id at 36. Audio
+					// bytes start at 44. Both offsets hold only while CreateRIFF writes exactly the
+					// field sizes it does now.
+					Writer.Seek(40, SeekOrigin.Begin);
+					Writer.Write(SampleCount);
 
-				// Close the file
-				Writer.Close();
-				Writer = null;
-				WaveFile = null;
+					// Close the file
+					Writer.Close();
+					Writer = null;
+					WaveFile = null;
 
-				// Clear the calculated size
-				SampleCount = 0;
+					// Clear the calculated size
+					SampleCount = 0;
+				}
 			}
 		}
 
@@ -1077,7 +1090,9 @@ namespace tonecache
 		private void pictureBox1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			// The graphic will be swithced to down status if clicking on the X
+			Image Previous = pictureBox1.Image;
 			pictureBox1.Image = Image.FromFile("bttnexit2.bmp");
+			Previous.Dispose();
 		}
 
 		/// <summary>
@@ -1088,7 +1103,9 @@ namespace tonecache
 		private void pictureBox1_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			// Now the x button will go back normally with a click off
+			Image Previous = pictureBox1.Image;
 			pictureBox1.Image = Image.FromFile("bttnexit1.bmp");
+			Previous.Dispose();
 			
 			// Be careful about where to go off, only inside the X square will let the program terminate
 			// Just using 24 since I assume there are no mouse border implemented
@@ -1551,6 +1568,9 @@ namespace tonecache
 			// The clip is reset so that any later drawing with the same Graphics object is not
 			// restricted to the rounded interior.
 			e.Graphics.ResetClip();
+			R.Dispose();
+			mPath.Dispose();
+			GraphRegion.Dispose();
 		}
 
 		#region Picture Event Functions

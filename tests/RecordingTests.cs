@@ -1,3 +1,4 @@
+using System.Collections;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -45,6 +46,10 @@ namespace tonecache.Tests
 				using (Session session = new Session())
 				{
 					session.Find<ComboBox>("comboBox1").SelectedIndex = 1;
+					// The new device's formats replace the old one's in the list the box shows
+					ComboBox formats = session.Find<ComboBox>("comboBox2");
+					Assert.Equal(20, ((IList)formats.DataSource).Count);
+					Assert.Equal(20, formats.Items.Count);
 					string file = session.Record(600, session.Desktop);
 					Wav.Check(file, session.SourceB, 48000, 8, 1);
 				}

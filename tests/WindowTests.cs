@@ -44,8 +44,12 @@ namespace tonecache.Tests
 			UiThread.Run(delegate()
 			{
 				// The program's start: Main returns without running a form the constructor closed.
-				Environment.SetEnvironmentVariable("DIRECTSOUND_CAPTURE_SOURCES", Path.Combine(Path.GetTempPath(), "no-such-source.raw"));
-				typeof(Form1).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+				// Neither a device that fails to open nor an empty device list makes it throw.
+				foreach (string sources in new string[] { Path.Combine(Path.GetTempPath(), "no-such-source.raw"), Path.PathSeparator.ToString() })
+				{
+					Environment.SetEnvironmentVariable("DIRECTSOUND_CAPTURE_SOURCES", sources);
+					typeof(Form1).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+				}
 			});
 		}
 

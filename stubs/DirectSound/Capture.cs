@@ -1,7 +1,8 @@
 // Stand-in for Managed DirectX's DirectSound capture devices, which no machine here can load.
 // It is no sound card: each device hears a file named in the setting DIRECTSOUND_CAPTURE_SOURCES
 // (files separated by Path.PathSeparator), its bytes as they are, from the start again when they
-// run out. With the setting unset or empty there is one device, which hears silence.
+// run out. With the setting unset or empty there is one device, which hears silence; a setting
+// that names no file (only separators) gives no device.
 using System;
 using System.Collections;
 using System.IO;
