@@ -765,10 +765,10 @@ namespace tonecache
 
 		/// <summary>
 		/// Runs on the notify thread after each notification, and once more on the UI thread when
-		/// recording stops, each time holding RecordLock. It reads from NextCaptureOffset up to the buffer's read position, which
-		/// is the part DirectSound has finished filling. It writes only whole NotifySize segments;
-		/// anything past the last whole segment stays in the buffer for the next call. It requires
-		/// applicationBuffer, Writer and a non-zero NotifySize.
+		/// recording stops, each time holding RecordLock. It reads from NextCaptureOffset up to the
+		/// buffer's read position, which is the part DirectSound has finished filling. It writes
+		/// only whole NotifySize segments; anything past the last whole segment stays in the buffer
+		/// for the next call. It requires applicationBuffer, Writer and a non-zero NotifySize.
 		/// </summary>
 		private void RecordCapturedData()
 		{
