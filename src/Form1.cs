@@ -494,7 +494,7 @@ namespace tonecache
 
 			this.Cursor = Cursors.WaitCursor;
 			format.FormatTag = WaveFormatTag.Pcm;
-			for (int Index = 0; Index < 20; Index++) 
+			for (int Index = 0; Index < InputFormatSupported.Length; Index++) 
 			{
 				// Get the wave format
 				GetWaveFormatFromIndex(Index, ref format);
@@ -743,7 +743,7 @@ namespace tonecache
 		}
 
 		/// <summary>
-		/// Waits with no timeout (-1) for a buffer notification, then drains the buffer. The loop
+		/// Waits with no timeout for a buffer notification, then drains the buffer. The loop
 		/// only ends when Capturing is false; Form1_Closing ends the thread with Abort.
 		/// </summary>
 		private void WaitThread()
@@ -752,7 +752,7 @@ namespace tonecache
 			while (Capturing) 
 			{
 				// Check the notification event => if not signalled => continue waiting
-				NotificationEvent.WaitOne(-1, true);
+				NotificationEvent.WaitOne(Timeout.Infinite, true);
 
 				// Record it, unless recording has stopped and the file is finished
 				lock (RecordLock)
